@@ -17,9 +17,7 @@ public static class GuiTestUtils
     public static SpellKind GetRandomSpellKind()
     {
         List<SpellKind> spells = GetRandomSpellList();
-        // Range(int, int) excludes the upper bound, so the last spell in the list is never picked
-        // and an empty list throws.
-        return spells[UnityEngine.Random.Range(0, spells.Count - 1)];
+        return spells[UnityEngine.Random.Range(0, spells.Count)];
     }
     
     public static Dictionary<MonsterKind, int> GetRandomMonsterDictionary()
@@ -119,9 +117,7 @@ public static class GuiTestUtils
 
     public static GiftResponse GetRandomGiftResonse(List<GiftResponse> gifts)
     {
-        // The upper bound is exclusive here too, so the last gift is never returned and an empty
-        // list throws.
-        return gifts[UnityEngine.Random.Range(0, gifts.Count - 1)];
+        return gifts[UnityEngine.Random.Range(0, gifts.Count)];
     }
 
     public static List<GiftResponse> GetRandomGifts()

@@ -15,4 +15,19 @@ public abstract class IResourcesListener : MonoBehaviour
     public abstract void UpdateResources();
     public abstract void AnimateListener();
     public abstract ResourceType GetResourceType();
+
+    void OnEnable()
+    {
+        AddResourceListener();
+    }
+
+    void OnDisable()
+    {
+        RemoveResourceListener();
+    }
+
+    void Start()
+    {
+        UpdateResources();
+    }
 }

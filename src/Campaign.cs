@@ -1,0 +1,7 @@
+public enum Campaign
+{
+    None,
+    Forest,
+    Desert,
+    Mountains
+}

@@ -1,0 +1,5 @@
+public class CampaignLevelIndex
+{
+    public Campaign campaign;
+    public int levelIndex;
+}

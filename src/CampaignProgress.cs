@@ -1,0 +1,5 @@
+public class CampaignProgress
+{
+    public int maxUnlockedLevelIndex;
+    public bool unlocked;
+}

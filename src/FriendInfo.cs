@@ -1,0 +1,5 @@
+public class FriendInfo
+{
+    public string uid;
+    public string name;
+}

@@ -1,0 +1,8 @@
+public class GiftResponse
+{
+    public string id;
+    public string sender;
+    public string data;
+    public string uid;
+    public GiftType type;
+}

@@ -1,0 +1,9 @@
+public enum GiftType
+{
+    LIFE,
+    GIFT,
+    ACCEPT,
+    REJECT,
+    UNLOCK,
+    MESSAGE
+}

@@ -1,0 +1,8 @@
+public enum MonsterKind
+{
+    Slime,
+    Goblin,
+    Orc,
+    Troll,
+    Wall
+}

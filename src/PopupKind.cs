@@ -1,0 +1,8 @@
+public enum PopupKind
+{
+    RateGamePopup,
+    PaymentErrorPopup,
+    BuyScreenNew,
+    VipPopup,
+    NoAdsPopup
+}

@@ -1,0 +1,4 @@
+public static class RubySetup
+{
+    public static int MaxLives = 5;
+}

@@ -1,0 +1,8 @@
+public enum SpellKind
+{
+    None,
+    Fireball,
+    Freeze,
+    Lightning,
+    Heal
+}

@@ -1,0 +1,5 @@
+public enum UnlockState
+{
+    Unlocked,
+    RequirementsNotMet
+}

@@ -1,0 +1,6 @@
+public enum WealthType
+{
+    GOLD,
+    RUBY,
+    LIVES
+}
