@@ -129,6 +129,7 @@ public class GuiTests : SceneTest
     [Fact]
     public void ShortcutsSettingIsSaved()
     {
+        Assert.True(GuiBase.ShowShortcuts);
         GuiBase.ShowShortcuts = false;
         Assert.False(GuiBase.ShowShortcuts);
         Assert.Contains("ShowShortcuts=0", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PlayerPrefs.txt")));
