@@ -458,7 +458,10 @@ public class GuiBase {
             // campaign selection.
             if (index.levelIndex == 0) //Once dev level is always available
             {
-                ShowDifficultySelectorOrLoadLevel(The.gameLogic.DevLevel, afterShowPopup);
+                if (DifficultySelectorPopup.ShowPopup(The.gameLogic.DevLevel) && afterShowPopup != null)
+                {
+                    afterShowPopup();
+                }
             }
             else
             {
@@ -676,9 +679,9 @@ public class GuiBase {
                     GuiPrefabs.smallProgressBarShown = true;
                     NGUITools.SetActive(GuiPrefabs.smallProgressBar.gameObject, true);
                     TweenAlpha tweenAlpha = TweenAlpha.Begin(GuiPrefabs.smallProgressBar.gameObject, 0.3f, 1f);
-                    // Samples at 0 before setting from to 0, so no frame flashes at full alpha.
-                    tweenAlpha.Sample(0, false);
+                    // Sets from to 0 before sampling at 0, so no frame flashes at full alpha.
                     tweenAlpha.from = 0f;
+                    tweenAlpha.Sample(0, false);
                 }
                 SetProgress(0f);
             }
@@ -699,6 +702,7 @@ public class GuiBase {
         {
             Debug.Log("Showing gui progress on value:" + progress);
             ShowProgress();
+            SetProgress(progress);
         }
     }
 

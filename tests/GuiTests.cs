@@ -100,17 +100,16 @@ public class GuiTests : SceneTest
     {
         GuiBase.SetProgress(0.5f);
         UIProgressBar bar = prefabs.smallProgressBar;
-        Assert.Equal(0f, bar.value);
+        Assert.Equal(0.5f, bar.value);
         Engine.Step(0.1f);
         Assert.Equal(1f / 3f, bar.GetComponent<TweenAlpha>().value, 3);
-        GuiBase.SetProgress(0.5f);
-        Assert.Equal(0.5f, bar.value);
         GuiBase.HideProgress();
         Assert.False(bar.gameObject.active);
         GuiBase.SetProgress(0.8f);
         Assert.Equal(0.5f, bar.value);
         GuiBase.ShowProgress();
         Assert.Same(bar, Assert.Single(Find<UIProgressBar>()));
+        Assert.Equal(0f, bar.GetComponent<TweenAlpha>().value);
     }
 
     [Fact]

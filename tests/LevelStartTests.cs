@@ -71,8 +71,10 @@ public class LevelStartTests : SceneTest
 
         The.progress = null;
         new GameObject("Game").AddComponent<GameLogic>();
-        GuiBase.ShowReplayThisLevelPopup(new CampaignLevelIndex { levelIndex = 0 });
-        Assert.Equal("Menu", Application.loadedLevelName);
+        afterShow = false;
+        GuiBase.ShowReplayThisLevelPopup(new CampaignLevelIndex { levelIndex = 0 }, () => afterShow = true);
+        Assert.Contains(Find<DifficultySelectorPopup>(), popup => popup.level.Index == 12);
+        Assert.True(afterShow);
         GuiBase.ShowReplayThisLevelPopup(new CampaignLevelIndex { levelIndex = 3 });
         Assert.Equal(2, Find<CampaignSelectionScreen>().Length);
     }
