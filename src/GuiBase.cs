@@ -132,9 +132,6 @@ public class GuiBase {
                     GuiPrefabs = object_active;
                 }
             }
-            if (guiPrefabs == null)
-            {
-            }
             return guiPrefabs;
         }
         set { guiPrefabs = value; }
@@ -166,9 +163,7 @@ public class GuiBase {
 
         // Takes the smaller ratio so the whole layout fits. For example, 1920x1080 against a
         // 1280x720 minimum gives min(1.5, 1.5) = 1.5, and 1080x1080 gives min(0.84, 1.5) = 0.84.
-        float koef = Math.Min(Screen.width/minimumWidth, Screen.height/minimumHeight);
-
-        resizeKoef = koef;
+        resizeKoef = Math.Min(Screen.width/minimumWidth, Screen.height/minimumHeight);
     }
 
     internal static float GetResizeKoef()
@@ -342,13 +337,11 @@ public class GuiBase {
         // Iterates over a copy so listeners can add or remove themselves during UpdateResources
         // without breaking the enumeration.
         List<IResourcesListener> myList = new List<IResourcesListener>(ResourceListeners);
-        int updatedResources = 0;
         foreach (IResourcesListener resourcesListener in myList)
         {
             if (resourcesListener.GetResourceType() == resourceType)
             {
                 resourcesListener.UpdateResources();
-                ++updatedResources;
             }
         }
 
@@ -586,7 +579,7 @@ public class GuiBase {
 
     public static float ScreenSizeKoef()
     {
-        return (float) Screen.width / (float) Screen.height;
+        return (float) Screen.width / Screen.height;
     }
 
     /// <summary>
@@ -626,15 +619,12 @@ public class GuiBase {
 
     public static Vector2 SetPosition(Vector2 globalPosition)
     {
-        Vector3 result = GuiCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint((Vector3)globalPosition));
-
-        return result;
+        return GuiCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint(globalPosition));
     }
 
     public static Vector2 FromUIPositionToWorld(Vector2 uiWorldPosition)
     {
-        Vector2 result = Camera.main.ViewportToWorldPoint(GuiCamera.WorldToViewportPoint((Vector3) uiWorldPosition));
-        return result;
+        return Camera.main.ViewportToWorldPoint(GuiCamera.WorldToViewportPoint(uiWorldPosition));
     }
 
     public static Vector2 GetUIPositionFromCameraWorldPosition(Vector2 globalPosition)
@@ -643,18 +633,14 @@ public class GuiBase {
         // from the centre of the UI root.
         Vector3 coord = Camera.main.WorldToViewportPoint(globalPosition) - new Vector3(0.5f, 0.5f);
         coord /= resizeKoef;
-        Vector3 point = GuiCamera.ViewportToScreenPoint(coord);
-
-        return point;
+        return GuiCamera.ViewportToScreenPoint(coord);
     }
 
     public static Vector3 GetRelativeToRootPosition(Transform transform)
     {
         Vector3 coord = GuiCamera.WorldToViewportPoint(transform.position) - new Vector3(0.5f, 0.5f);
         coord /= resizeKoef;
-        Vector3 point = GuiCamera.ViewportToScreenPoint(coord);
-
-        return point;
+        return GuiCamera.ViewportToScreenPoint(coord);
     }
 
     /// <summary>
