@@ -126,10 +126,10 @@ public class GuiBase {
             {
                 //не нашли через static, пробуем найти в сцене
                 // ReSharper disable LoopCanBeConvertedToQuery
-                foreach (GuiBasePrefabs object_active in UnityEngine.Object.FindObjectsOfType(typeof (GuiBasePrefabs)))
+                foreach (GuiBasePrefabs guiBasePrefabs in UnityEngine.Object.FindObjectsOfType(typeof (GuiBasePrefabs)))
                 // ReSharper restore LoopCanBeConvertedToQuery
                 {
-                    GuiPrefabs = object_active;
+                    GuiPrefabs = guiBasePrefabs;
                 }
             }
             return guiPrefabs;
@@ -336,8 +336,8 @@ public class GuiBase {
     {
         // Iterates over a copy so listeners can add or remove themselves during UpdateResources
         // without breaking the enumeration.
-        List<IResourcesListener> myList = new List<IResourcesListener>(ResourceListeners);
-        foreach (IResourcesListener resourcesListener in myList)
+        List<IResourcesListener> resourcesListeners = new List<IResourcesListener>(ResourceListeners);
+        foreach (IResourcesListener resourcesListener in resourcesListeners)
         {
             if (resourcesListener.GetResourceType() == resourceType)
             {

@@ -42,8 +42,8 @@ public static class GuiTestUtils
     public static Dictionary<SpellKind, int> GetRandomSpellDictionary()
     {
         Dictionary<SpellKind, int> spellKinds = new Dictionary<SpellKind, int>();
-        int numberOfMonsters = UnityEngine.Random.Range(0, 18);
-        for (int i = 0; i < numberOfMonsters; i++)
+        int numberOfSpells = UnityEngine.Random.Range(0, 18);
+        for (int i = 0; i < numberOfSpells; i++)
         {
             SpellKind spell = Utils.GetRandomEnum<SpellKind>();
             // Duplicate and None draws are dropped, so the size varies from 0 to 17.
